@@ -383,10 +383,11 @@ namespace Lormenix.Life
         private void InvertCell(int X, int Y, bool CheckCell)
         {
             // Integer division maps a pixel to its cell; with a cell size of 16, pixel 35 falls in
-            // cell 2.
+            // cell 2. It rounds toward zero, so pixels left of or above the field are checked
+            // before it.
             int cx = X / cellSize;
             int cy = Y / cellSize;
-            if ((cx >= 0) && (cx < fieldSize.Width) && (cy >= 0) && (cy < fieldSize.Height)
+            if ((X >= 0) && (cx < fieldSize.Width) && (Y >= 0) && (cy < fieldSize.Height)
                 && !(CheckCell && oldCellX == cx && oldCellY == cy))
             {
                 oldCellX = cx;
@@ -425,7 +426,7 @@ namespace Lormenix.Life
             {
                 for (int x = X - 1; x <= X + 1; x++)
                     for (int y = Y - 1; y <= Y + 1; y++)
-                        if ((x > 0) && (y > 0) && (x < fieldSize.Width - 1) && (y < fieldSize.Height - 1)
+                        if ((x >= 0) && (y >= 0) && (x < fieldSize.Width) && (y < fieldSize.Height)
                             && ((x != X) || (y != Y)))
                             if (cells[x, y].CurState == CellState.Survive) Result += 1;
             }
