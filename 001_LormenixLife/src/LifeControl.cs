@@ -383,8 +383,8 @@ namespace Lormenix.Life
         private void InvertCell(int X, int Y, bool CheckCell)
         {
             // Integer division maps a pixel to its cell; with a cell size of 16, pixel 35 falls in
-            // cell 2. It rounds toward zero, so pixels left of or above the field are checked
-            // before it.
+            // cell 2. It rounds toward zero, so the pixel itself is tested for being left of or
+            // above the field.
             int cx = X / cellSize;
             int cy = Y / cellSize;
             if ((X >= 0) && (cx < fieldSize.Width) && (Y >= 0) && (cy < fieldSize.Height)
