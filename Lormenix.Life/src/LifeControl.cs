@@ -396,7 +396,7 @@ namespace Lormenix.Life
                 if (cells[cx, cy].NextState != CellState.Survive) cells[cx, cy].NextState = CellState.Survive;
                 else cells[cx, cy].NextState = CellState.Dead;
                 cells[cx, cy].CurState = cells[cx, cy].NextState;
-                Rectangle r = new Rectangle((X / cellSize) * CellSize, (Y / cellSize) * cellSize, cellSize, cellSize);
+                Rectangle r = new Rectangle(cx * cellSize, cy * cellSize, cellSize, cellSize);
                 // Only the clicked cell's area is repainted rather than the whole control.
                 Invalidate(r);
                 OnLifeChange(LifeEvent.Cell);
@@ -650,7 +650,7 @@ namespace Lormenix.Life
         }
         [Description("Relative density of random filling of Life field in percents. Can be between 0 and 50.")]
         [Category("Life")]
-        [DefaultValue(50)]
+        [DefaultValue(defFillDensity)]
         public int FillDensity
         {
             get { return fillDensity; }
